@@ -1,0 +1,14 @@
+namespace NetworkingCommon
+{
+    /// <summary>
+    /// Reason passed to OnLobbyLeaveComplete.
+    /// </summary>
+    public enum LeaveLobbyReason
+    {
+        Left,
+        Disconnected,
+        Kicked,
+        Closed,
+        Suspended
+    }
+}

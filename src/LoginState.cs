@@ -1,0 +1,14 @@
+namespace NetworkingCommon
+{
+    /// <summary>
+    /// States of the login process.
+    /// </summary>
+    public enum LoginState
+    {
+        LoggedOut,
+        Authenticating,
+        Connecting,
+        LoggedIn,
+        LoggingOut
+    }
+}
