@@ -218,10 +218,10 @@ namespace NetworkingCommon
 
                 MatchmakingState = MatchmakingState.NotMatchmaking;
 
-                // QUEUE_ARENAPVE is not cancelled here.
                 CancelAllMatchmakingTicketsForQueue(QUEUE_HUNT);
                 CancelAllMatchmakingTicketsForQueue(QUEUE_COOP);
                 CancelAllMatchmakingTicketsForQueue(QUEUE_ARENAPVP);
+                CancelAllMatchmakingTicketsForQueue(QUEUE_ARENAPVE);
             }
         }
         

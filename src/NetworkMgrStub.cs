@@ -88,12 +88,9 @@ namespace NetworkingCommon
             return false;
         }
 
-        /// <summary>
-        /// Returns a null Task, not a completed one, so awaiting it throws.
-        /// </summary>
         public System.Threading.Tasks.Task<IdentityProvider> GetIdentityProvider(string playerId)
         {
-            return null;
+            return System.Threading.Tasks.Task.FromResult(IdentityProvider.Unknown);
         }
 
         public void Suspend() { }
