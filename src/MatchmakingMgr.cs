@@ -14,7 +14,7 @@ namespace NetworkingCommon
     public abstract class MatchmakingMgr
     {
         //Currently this value must match the client code and the the matchmaking server timeout values.
-        public static int MatchmakingTimeoutInSeconds = 240;
+        public static int MatchmakingTimeoutInSeconds = MATCHMAKING_TIMEOUT_IN_SECONDS;
         /// <summary>
         /// The const keeps the default, while MatchmakingTimeoutInSeconds is overwritten by every
         /// FindMatch call.
