@@ -102,7 +102,7 @@ namespace NetworkingCommon.Example
             Console.WriteLine("IsMatchmaking: " + matchmaking.IsMatchmaking + ", timeout: " + MatchmakingMgr.MatchmakingTimeoutInSeconds);
             matchmaking.CancelFindLobby();
 
-            RemoteConfigMgr config = args.Length > 0 ? new FileConfigMgr(game, args[0]) : (RemoteConfigMgr)new RemoteConfigMgrStub(game);
+            RemoteConfigMgr config = args.Length > 0 ? new FileConfigMgr(game, args[0]) : new RemoteConfigMgrStub(game);
             config.GetConfig("pc");
             Console.WriteLine("IsDownloaded: " + config.IsDownloaded + ", DownloadFailed: " + config.DownloadFailed);
             foreach (KeyValuePair<string, string> kv in config.Configuration)

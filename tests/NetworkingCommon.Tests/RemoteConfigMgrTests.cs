@@ -17,7 +17,7 @@ namespace NetworkingCommon.Tests
             {
                 ConfigResults.Add((NetworkResult)args[0]);
             }
-            return method.ReturnType == typeof(bool) ? (object)false : null;
+            return method.ReturnType == typeof(bool) ? false : null;
         }
     }
 
@@ -47,7 +47,7 @@ namespace NetworkingCommon.Tests
             config = new ServiceConfigMgr(game);
         }
 
-        List<NetworkResult> Results { get { return ((GameCallback)(object)game).ConfigResults; } }
+        List<NetworkResult> Results { get { return ((GameCallback)game).ConfigResults; } }
 
         [Fact]
         public void PlatformEntryOverridesAndFlagsAreRead()
